@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class SWSWheelRotation : MonoBehaviour {
+
+    float speed;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Turns about X by about 500 degrees per second. NavMeshTrafficAI disables this component
+        // to stop the wheels.
+        gameObject.transform.Rotate(transform.rotation.x+Time.deltaTime * 500, 0, 0);
+	}
+}
