@@ -182,7 +182,7 @@ public class GamePlayController : MonoBehaviour
 
         if (AudioManager._Instance != null)
         {
-            AudioManager._Instance.adSource[0].volume = 1;
+            AudioManager._Instance.adSource[1].volume = 1;
             AudioManager._Instance.buttonSound();
         }
 

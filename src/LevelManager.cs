@@ -74,6 +74,7 @@ public class LevelManager : MonoBehaviour {
 		{
 			levelCount = levelCount + 1;
 			PlayerPrefs.SetInt (Constant._LevelCompleted, levelCount);
+			unLockCount = levelCount;
 			for(int i=0;i<levelCount;i++)
 			{
 				lockImg [i].SetActive (false);
