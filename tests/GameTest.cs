@@ -36,12 +36,11 @@ public abstract class GameTest : IDisposable
         Host.Frame();
     }
 
-    /// <summary>Opens the level scene on the given saved level, past its objective.</summary>
-    protected static void Play(int level, bool pastObjective = true)
+    /// <summary>Opens the level scene on the given saved level.</summary>
+    protected static void Play(int level)
     {
         PlayerPrefs.SetInt(Constant._CurrentLevel, level);
         Open(5);
-        if (pastObjective) GamePlayController.Instance.OKButton();
     }
 
     protected static bool Shown(string name) => GameObject.Find(name);
