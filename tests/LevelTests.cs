@@ -24,9 +24,11 @@ public class LevelTests : GameTest
         Play(4);
         Assert.True(Shown("Player") && Shown("PlayerUI") && !Shown("BikeUI"));
         Play(9);
-        Assert.True(Shown("Player"));
+        Assert.True(Shown("Player") && Shown("CameraFade"));
         Do("wait 1.8");
         Assert.True(Shown("Rider") && Shown("BlueLight") && !Shown("Player"));
+        Do("wait 0.3");
+        Assert.False(Shown("CameraFade"));
         Assert.False(Get("Bike").GetComponent<Rigidbody>().isKinematic);
     }
 
