@@ -150,7 +150,6 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) => Host.AddTimer(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.AddTimer(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Host.timers.RemoveAll(t => t.owner == this);
         public void CancelInvoke(string methodName) => Host.timers.RemoveAll(t => t.owner == this && t.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
