@@ -42,7 +42,8 @@ public class Level2CutScene1 : MonoBehaviour
         _camera.SetActive(true);
         _cop.SetActive(true);
         iTween.CameraFadeDestroy();
-        // The check lets adSource[1] be empty. Dropping its volume to 0.1 keeps it under the clip.
+        // The check lets adSource[1] be empty. Dropping its volume to 0.1 keeps it under the clip,
+        // and the end of the scene turns it back up to 0.4.
         if (AudioManager._Instance.adSource[1])
         {
             AudioManager._Instance.adSource[1].volume = 0.1f;
@@ -64,6 +65,10 @@ public class Level2CutScene1 : MonoBehaviour
         }
         yield return new WaitForSeconds(2f);
         _camera.SetActive(false);
+        if (AudioManager._Instance.adSource[1])
+        {
+            AudioManager._Instance.adSource[1].volume = 0.4f;
+        }
         // Deactivating this object turns its trigger off, so the scene cannot start again. This is
         // also the last step, so no later step is cut off.
         gameObject.SetActive(false);

@@ -47,6 +47,8 @@ public class NavMeshTrafficAI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // While the car is held its agent is off: no waypoint is counted and no destination set.
+        if (!agent.enabled) return;
 
         if (nextWayPointIndex < waypoints.Length)
         {

@@ -10,8 +10,8 @@ public class SWSWheelRotation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Turns about X by about 500 degrees per second. NavMeshTrafficAI disables this component
+        // Turns about X by 500 degrees per second. NavMeshTrafficAI disables this component
         // to stop the wheels.
-        gameObject.transform.Rotate(transform.rotation.x+Time.deltaTime * 500, 0, 0);
+        gameObject.transform.Rotate(Time.deltaTime * 500, 0, 0);
 	}
 }
