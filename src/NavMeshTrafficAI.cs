@@ -47,8 +47,6 @@ public class NavMeshTrafficAI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While the car is held its agent is off: no waypoint is counted and no destination set.
-        if (!agent.enabled) return;
 
         if (nextWayPointIndex < waypoints.Length)
         {
@@ -57,7 +55,8 @@ public class NavMeshTrafficAI : MonoBehaviour
             if (dist <= 3)
             {
                 nextWayPointIndex++;
-                if ((nextWayPointIndex) < waypoints.Length)
+                // While the car is held its agent is off; OnTriggerExit sets the destination.
+                if ((nextWayPointIndex) < waypoints.Length && agent.enabled)
                 {
                     agent.SetDestination(waypoints[nextWayPointIndex].transform.position);
                 }
@@ -67,7 +66,10 @@ public class NavMeshTrafficAI : MonoBehaviour
         {
             // After the last waypoint the index wraps to 0 and the route starts over.
             nextWayPointIndex = 0;
-            agent.SetDestination(waypoints[nextWayPointIndex].transform.position);
+            if (agent.enabled)
+            {
+                agent.SetDestination(waypoints[nextWayPointIndex].transform.position);
+            }
         }
     }
 
