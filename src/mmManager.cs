@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Main menu. It dispatches buttons by GameObject name and opens the exit panel on the back key.
@@ -12,8 +11,6 @@ public class mmManager : MonoBehaviour
          Torteren,
         Privelin
     };
-
-    private static Dictionary<string, int> jc;
 
     #region Public Variables
     public GameObject exitPanel;
