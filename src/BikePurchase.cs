@@ -95,7 +95,7 @@ public class BikePurchase : MonoBehaviour
             right.GetComponent<Button>().interactable = true;
 
         }
-        else if ((tempVal > 0 && tempVal <= 2))
+        else if (tempVal > 0 && tempVal <= 2)
         {
             left.GetComponent<Button>().interactable = true;
             right.GetComponent<Button>().interactable = true;

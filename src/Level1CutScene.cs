@@ -93,9 +93,9 @@ public class Level1CutScene : MonoBehaviour {
 	
 		LevelHandler._Instance._OnControllerSwitch (0);
 		yield return new WaitForSeconds (0.7f);
-		transform.gameObject.transform.GetChild (1).gameObject.SetActive (false);
-		transform.gameObject.transform.GetChild (2).gameObject.SetActive (false);
-		transform.gameObject.transform.GetChild (3).gameObject.SetActive (false);
+		transform.GetChild (1).gameObject.SetActive (false);
+		transform.GetChild (2).gameObject.SetActive (false);
+		transform.GetChild (3).gameObject.SetActive (false);
 		yield return new WaitForSeconds (1f);
 		if(AudioManager._Instance.adSource [1])
 		{

@@ -28,7 +28,7 @@ public class LevelCompleteCalling : MonoBehaviour {
 		iTween.CameraFadeTo(1f, 2f);
 		yield return new WaitForSeconds (1.7f);
 		LevelHandler._Instance._playerUI.SetActive (true);
-		iTween.CameraFadeDestroy ();;
+		iTween.CameraFadeDestroy ();
 		GamePlayController.Instance.OnRateShown ();
 
 	}

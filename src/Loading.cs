@@ -80,6 +80,6 @@ public class Loading : MonoBehaviour
             // At 100 the repeating timer stops and the bar is full.
             CancelInvoke("ProgressBarCount");
         }
-        bar.GetComponent<Image>().fillAmount = (perx) / 100;
+        bar.fillAmount = perx / 100;
     }
 }

@@ -56,7 +56,7 @@ public class NavMeshTrafficAI : MonoBehaviour
             {
                 nextWayPointIndex++;
                 // While the car is held its agent is off; OnTriggerExit sets the destination.
-                if ((nextWayPointIndex) < waypoints.Length && agent.enabled)
+                if (nextWayPointIndex < waypoints.Length && agent.enabled)
                 {
                     agent.SetDestination(waypoints[nextWayPointIndex].transform.position);
                 }
