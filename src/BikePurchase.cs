@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Vehicle shop screen. One vehicle is shown at a time, chosen by the 1-based tempVal. Cash is kept
+/// Vehicle shop screen. One vehicle is shown at a time, chosen by the 1-based selectedVehicle. Cash is kept
 /// in PlayerPrefs under Constant._Cash, and reads 520 when the key has never been saved.
 /// </summary>
 public class BikePurchase : MonoBehaviour
@@ -26,7 +26,7 @@ public class BikePurchase : MonoBehaviour
     /// <summary>
     /// 1-based: OnClickWeapon reads index - 1, so 1 selects Weapon[0].
     /// </summary>
-    private int tempVal = 1;
+    private int selectedVehicle = 1;
     public GameObject left;
     public GameObject right;
 
@@ -48,7 +48,7 @@ public class BikePurchase : MonoBehaviour
             wDetail[i].SetActive(false);
         }
 
-        // Matches the starting tempVal of 1.
+        // Matches the starting selectedVehicle of 1.
         wDetail[0].SetActive(true);
     }
 
@@ -87,15 +87,15 @@ public class BikePurchase : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Arrow state follows tempVal: 1 disables left, 2 enables both, and anything above 2
+        // Arrow state follows selectedVehicle: 1 disables left, 2 enables both, and anything above 2
         // disables right. The arrows therefore move through indices 1 to 3 only.
-        if (tempVal == 1)
+        if (selectedVehicle == 1)
         {
             left.GetComponent<Button>().interactable = false;
             right.GetComponent<Button>().interactable = true;
 
         }
-        else if (tempVal > 0 && tempVal <= 2)
+        else if (selectedVehicle > 0 && selectedVehicle <= 2)
         {
             left.GetComponent<Button>().interactable = true;
             right.GetComponent<Button>().interactable = true;
@@ -109,14 +109,14 @@ public class BikePurchase : MonoBehaviour
     }
     public void _OnLeftButton()
     {
-        tempVal--;
-        OnClickWeapon(tempVal);
+        selectedVehicle--;
+        OnClickWeapon(selectedVehicle);
     }
 
     public void _OnRightButton()
     {
-        tempVal++;
-        OnClickWeapon(tempVal);
+        selectedVehicle++;
+        OnClickWeapon(selectedVehicle);
 
     }
 

@@ -42,7 +42,7 @@ public class GamePlayController : MonoBehaviour
     private int tEnemy;
     private int kEnemy;
 
-    private string st = string.Empty;
+    private string timeText = string.Empty;
 
     public Text lblTime;
 
@@ -153,24 +153,24 @@ public class GamePlayController : MonoBehaviour
         if (Constant.isTimeStart)
         {
             totalTime = totalTime - Time.deltaTime;
-            // The cast truncates toward zero, so tempT is 0 while totalTime is between -1 and 1.
+            // The cast truncates toward zero, so wholeSeconds is 0 while totalTime is between -1 and 1.
             // OnFail can run on several frames in that window; its isLevelFail check keeps the ad
             // to one.
-            int tempT = (int)totalTime;
+            int wholeSeconds = (int)totalTime;
 
             CalculateTime();
-            st = string.Empty;
+            timeText = string.Empty;
             // Fractions are cut off and seconds are not zero-padded: 65.4 s shows as "1:5".
-            st += (int)Minuts;
-            st += ":";
-            st += (int)Secont;
+            timeText += (int)Minuts;
+            timeText += ":";
+            timeText += (int)Secont;
 
             if (lblTime)
             {
-                lblTime.text = st;
+                lblTime.text = timeText;
             }
 
-            if (tempT == 0 && !Constant.isTimeUp)
+            if (wholeSeconds == 0 && !Constant.isTimeUp)
             {
                 OnFail();
             }

@@ -51,10 +51,10 @@ public class LevelHandler : MonoBehaviour {
 		}
 
 		// The scene's third-person controller replaces the inspector value, if one is found.
-		vThirdPersonController ac = FindObjectOfType<vThirdPersonController> ();
-		if(ac)
+		vThirdPersonController controller = FindObjectOfType<vThirdPersonController> ();
+		if(controller)
 		{
-			_player =ac.gameObject;
+			_player =controller.gameObject;
 		}
 
 		_level [currentLevel].SetActive (true);
@@ -66,10 +66,10 @@ public class LevelHandler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		vThirdPersonController ac = FindObjectOfType<vThirdPersonController> ();
-		if(ac)
+		vThirdPersonController controller = FindObjectOfType<vThirdPersonController> ();
+		if(controller)
 		{
-			_player =ac.gameObject;
+			_player =controller.gameObject;
 		}
 		_level [currentLevel].SetActive (true);
 

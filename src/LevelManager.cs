@@ -14,7 +14,7 @@ public class LevelManager : MonoBehaviour {
 	public GameObject _next;
 	public GameObject _left;
 	public GameObject _right;
-	int temVal;
+	int selectedLevel;
 	int unLockCount;
 	int levelCount;
 	public GameObject[] levelObj;
@@ -121,10 +121,10 @@ public class LevelManager : MonoBehaviour {
 			replaceImage[i].SetActive(false);
 		}
 		if (val <= unLockCount) {
-			temVal = val;
+			selectedLevel = val;
 			AudioManager._Instance.buttonSound1 ();
 			PlayerPrefs.SetInt (Constant._CurrentLevel, val);
-			replaceImage[temVal-1].SetActive(true);
+			replaceImage[selectedLevel-1].SetActive(true);
 			_next.GetComponent<Button> ().interactable = true;
 		}
 		else

@@ -11,7 +11,7 @@ public class Loading : MonoBehaviour
     AsyncOperation async = null;
     private string sceneName = string.Empty;
     private string str = string.Empty;
-    private float perx;
+    private float percent;
 
     public Image bar;
 
@@ -66,20 +66,20 @@ public class Loading : MonoBehaviour
 
     void ProgressBarCount()
     {
-        perx = perx + 10.0f;
-        // perx goes up by exactly 10 each tick, so the exact comparisons match. After six ticks it
+        percent = percent + 10.0f;
+        // percent goes up by exactly 10 each tick, so the exact comparisons match. After six ticks it
         // is 60, and the scene is released with the fill at 60 / 100 = 0.6.
-        if (perx == 60.0f)
+        if (percent == 60.0f)
         {         
             
             ActivateScene();
             AdsNetwork.ShowNonIncentiveAd("chartboost");
         }
-        else if (perx == 100.0f)
+        else if (percent == 100.0f)
         {
             // At 100 the repeating timer stops and the bar is full.
             CancelInvoke("ProgressBarCount");
         }
-        bar.fillAmount = perx / 100;
+        bar.fillAmount = percent / 100;
     }
 }
