@@ -26,13 +26,13 @@ public class Level10CutScene : MonoBehaviour
     {
         if (other.gameObject.tag.Equals("Player"))
         {
-            StartCoroutine("_ShowCutScene2");
+            StartCoroutine("_ShowCutScene10");
         }
     }
 
-    IEnumerator _ShowCutScene2()
+    IEnumerator _ShowCutScene10()
     {
-        // Starts by method name, so renaming _ShowCutScene2 breaks this without a compile error.
+        // Starts by method name, so renaming _ShowCutScene10 breaks this without a compile error.
         yield return new WaitForSeconds(1f);
         iTween.CameraFadeAdd();
         iTween.CameraFadeTo(1.0f, 1f);

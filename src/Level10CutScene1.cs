@@ -27,13 +27,13 @@ public class Level10CutScene1 : MonoBehaviour
     {
         if (other.gameObject.tag.Equals("Player"))
         {
-            // Starts by method name, so renaming _ShowCutScene2 breaks this without a compile
+            // Starts by method name, so renaming _ShowCutScene10 breaks this without a compile
             // error.
-            StartCoroutine("_ShowCutScene2");
+            StartCoroutine("_ShowCutScene10");
         }
     }
 
-    IEnumerator _ShowCutScene2()
+    IEnumerator _ShowCutScene10()
     {
         yield return new WaitForSeconds(1f);
         iTween.CameraFadeAdd();
